@@ -50,6 +50,17 @@ public class WheelCtrlTests
 	}
 
 	[Fact]
+	public void DragStartsWherePressed()
+	{
+		Wheel wheel = Drag(-100, 100, 0, false, 0, 80);
+		Mouse(wheel, "OnMouseUp", MouseButtons.Left, 80, 4);
+		wheel.Value = 0;
+		Mouse(wheel, "OnMouseDown", MouseButtons.Left, 10, 4);
+		Mouse(wheel, "OnMouseMove", MouseButtons.Left, 11, 4);
+		Assert.Equal(Math.Log(3), wheel.Value, 9);
+	}
+
+	[Fact]
 	public void DragOvershootClampsOrWraps()
 	{
 		Assert.Equal(10, Drag(0, 10, 9.5, false, 0, 1).Value);

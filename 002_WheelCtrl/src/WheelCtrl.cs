@@ -1,8 +1,9 @@
 /*
  * Implements a thumb-wheel control that turns pointer drags along one axis into changes of a
- * bounded value. A left press sets a captured flag. Each captured move passes the pixel delta
- * since the last move to DragWheel, which updates the value and the strip index nPos, then
- * repaints and raises WheelDrag. OnPaint draws the bitmap strip that nPos selects.
+ * bounded value. A left press sets a captured flag and records the pointer's position. Each
+ * captured move passes the pixel delta since the press or the last move to DragWheel, which
+ * updates the value and the strip index nPos, then repaints and raises WheelDrag. OnPaint draws
+ * the bitmap strip that nPos selects.
  */
 using System;
 using System.Drawing;
@@ -206,6 +207,8 @@ namespace WheelCtrl
 			if (e.Button == MouseButtons.Left)
 			{
 				bCaptured = true;
+				lastX = e.X;
+				lastY = e.Y;
 			}
 		}
 
@@ -223,8 +226,8 @@ namespace WheelCtrl
 			if (bCaptured)
 			{
 				int dDrag;
-				// The delta is measured from the position saved by the previous captured move,
-				// since positions are recorded only during a drag.
+				// The delta is measured from the position saved by the press or the previous
+				// captured move.
 				if (wheelAxe == Orientation.YAxe)
 					dDrag = (int)e.Y - (int)lastY;
 				else
