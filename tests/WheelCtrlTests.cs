@@ -32,6 +32,16 @@ public class WheelCtrlTests
 	}
 
 	[Fact]
+	public void ResizeNotifiesHandlers()
+	{
+		Wheel wheel = new Wheel();
+		int resizes = 0;
+		wheel.Resize += (sender, e) => resizes++;
+		wheel.Size = new Size(40, 8);
+		Assert.Equal(1, resizes);
+	}
+
+	[Fact]
 	public void LeftDragChangesValueAndRaisesWheelDragUntilRelease()
 	{
 		Wheel wheel = new Wheel { Min = -100, Max = 100, Value = 0 };
@@ -65,6 +75,8 @@ public class WheelCtrlTests
 	{
 		Assert.Equal(10, Drag(0, 10, 9.5, false, 0, 1).Value);
 		Assert.Equal(9.5 + Math.Log(3) - 10, Drag(0, 10, 9.5, true, 0, 1).Value, 9);
+		Assert.Equal(0.5 + Math.Log(5) * 5 / 3 - 3, Drag(0, 1, 0.5, true, 0, 3).Value, 9);
+		Assert.Equal(0.5 - Math.Log(5) * 5 / 3 + 3, Drag(0, 1, 0.5, true, 3, 0).Value, 9);
 	}
 
 	[Fact]

@@ -141,6 +141,8 @@ namespace WheelCtrl
 				{
 					components.Dispose();
 				}
+				if (aImage != null)
+					aImage.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -200,6 +202,7 @@ namespace WheelCtrl
 				{
 					this.Size = new System.Drawing.Size(aImage.Width, 8);
 				}
+			base.OnResize(e);
 		}
 
 		protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
@@ -268,12 +271,12 @@ namespace WheelCtrl
 		
 			if (bLoop)
 			{
-				// With looping, an overshoot is shifted by one range width, e.g. Min 0, Max 1 and
-				// e = 1.2 gives 0.2.
+				// With looping, an overshoot is shifted by whole range widths back into the range,
+				// e.g. Min 0, Max 1 and e = 1.2 or 3.2 gives 0.2.
 				if (e > dMax) 
-					dValue = (double) dMin - dMax + e;
+					dValue = (double) e - (dMax - dMin) * Math.Ceiling((e - dMax) / (dMax - dMin));
 				else if (e < dMin)
-					dValue = - (dMin - dMax) + e;
+					dValue = (double) e + (dMax - dMin) * Math.Ceiling((dMin - e) / (dMax - dMin));
 				else
 					dValue = (double) e;
 			}
@@ -284,8 +287,10 @@ namespace WheelCtrl
 		// Permet au WheelCrtl de dessiner correctement ses grilles
 		private void RotateComponent() 
 		{
-			// Loads an embedded resource scoped to this type's namespace, replacing the image on
-			// each call.
+			// Loads an embedded resource scoped to this type's namespace, disposing the image it
+			// replaces.
+			if (aImage != null)
+				aImage.Dispose();
 			aImage = new System.Drawing.Bitmap(this.GetType(), "wheelh.bmp");
 
             if (wheelAxe == Orientation.YAxe)
