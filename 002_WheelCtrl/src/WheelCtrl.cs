@@ -61,7 +61,7 @@ namespace WheelCtrl
 			get { return dSensitivity; }
 			// Negative input is stored as its magnitude, so sensitivity cannot reverse the drag
 			// direction.
-			set { dSensitivity = Math.Abs((double) value); }
+			set { dSensitivity = Math.Abs(value); }
 		}
 		/// <summary>
 		/// Setting Min or Max does not re-clamp the current value; only the Value setter and
@@ -70,12 +70,12 @@ namespace WheelCtrl
 		public double Min
 		{
 			get { return dMin; }
-			set { dMin = (double) value; }
+			set { dMin = value; }
 		}
 		public double Max
 		{
 			get { return dMax; }
-			set { dMax = (double) value; }
+			set { dMax = value; }
 		}
 
 		public double Value
@@ -89,7 +89,7 @@ namespace WheelCtrl
 				else if (value > dMax)
 					dValue = dMax;
 				else
-					dValue = (double) value;
+					dValue = value;
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace WheelCtrl
 		public Orientation WheelAxe
 		{
 			get { return wheelAxe; }
-			set {wheelAxe = (Orientation) value;
+			set {wheelAxe = value;
 				 RotateComponent();}
 		}
 
@@ -232,9 +232,9 @@ namespace WheelCtrl
 				// The delta is measured from the position saved by the press or the previous
 				// captured move.
 				if (wheelAxe == Orientation.YAxe)
-					dDrag = (int)e.Y - (int)lastY;
+					dDrag = e.Y - lastY;
 				else
-					dDrag = (int)e.X - (int)lastX;
+					dDrag = e.X - lastX;
 
 				DragWheel(dDrag);
 
@@ -245,8 +245,8 @@ namespace WheelCtrl
 				if (WheelDrag != null)
 					WheelDrag(this, args);
 
-				lastX = (int)e.X;
-				lastY = (int)e.Y;
+				lastX = e.X;
+				lastY = e.Y;
 			}
 		}
 
@@ -274,11 +274,11 @@ namespace WheelCtrl
 				// With looping, an overshoot is shifted by whole range widths back into the range,
 				// e.g. Min 0, Max 1 and e = 1.2 or 3.2 gives 0.2.
 				if (e > dMax) 
-					dValue = (double) e - (dMax - dMin) * Math.Ceiling((e - dMax) / (dMax - dMin));
+					dValue = e - (dMax - dMin) * Math.Ceiling((e - dMax) / (dMax - dMin));
 				else if (e < dMin)
-					dValue = (double) e + (dMax - dMin) * Math.Ceiling((dMin - e) / (dMax - dMin));
+					dValue = e + (dMax - dMin) * Math.Ceiling((dMin - e) / (dMax - dMin));
 				else
-					dValue = (double) e;
+					dValue = e;
 			}
 			else
 				dValue = Math.Max(Math.Min(e, dMax), dMin);
