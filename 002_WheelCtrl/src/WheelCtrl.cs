@@ -45,8 +45,8 @@ namespace WheelCtrl
 		const double dDefaultSensitivity = 1;
 		const double dDefaultMin = 0;
 		const double dDefaultMax = 1;
-		const bool dDefaultLoop = false;
-		const Orientation dDefaultWheelAxe = Orientation.XAxe;
+		const bool bDefaultLoop = false;
+		const Orientation defaultWheelAxe = Orientation.XAxe;
 
 		// Déclaration des types de variables
 		public enum Orientation { XAxe, YAxe };
@@ -114,9 +114,9 @@ namespace WheelCtrl
 			dMax = dDefaultMax;
 			dValue = (dMin + dMax) / 2;
 
-			bLoop = dDefaultLoop;
+			bLoop = bDefaultLoop;
 
-			wheelAxe = dDefaultWheelAxe;
+			wheelAxe = defaultWheelAxe;
 
 			nPos = 4;
 
@@ -228,15 +228,15 @@ namespace WheelCtrl
 
 			if (bCaptured)
 			{
-				int dDrag;
+				int nDrag;
 				// The delta is measured from the position saved by the press or the previous
 				// captured move.
 				if (wheelAxe == Orientation.YAxe)
-					dDrag = e.Y - lastY;
+					nDrag = e.Y - lastY;
 				else
-					dDrag = e.X - lastX;
+					nDrag = e.X - lastX;
 
-				DragWheel(dDrag);
+				DragWheel(nDrag);
 
 				Invalidate();
 				
@@ -253,35 +253,35 @@ namespace WheelCtrl
 		// Gère les déplacements du picCW
 		private void DragWheel(int dx) 
 		{
-			double a;
-			// a is the delta magnitude, or 1 for zero to avoid division by zero; dx / a then gives
-			// the sign.
-			a = dx != 0 ? Math.Abs((double) dx) : 1;
+			double dMagnitude;
+			// dMagnitude is the delta's magnitude, or 1 for zero to avoid division by zero; dx /
+			// dMagnitude then gives the sign.
+			dMagnitude = dx != 0 ? Math.Abs((double) dx) : 1;
 			// dCorr grows logarithmically with speed: dx = 3 gives ln 5, about 1.61; dx = 0 gives
 			// 0.
-			double dCorr = (dx / a) * Math.Log(Math.Abs((double) dx) + 2);
+			double dCorr = (dx / dMagnitude) * Math.Log(Math.Abs((double) dx) + 2);
 			// A step reaching 0 or 8 resets nPos to 4; otherwise it is added and truncated, so 4 +
 			// 1.61 becomes 5.
 			nPos = (int) (((( dCorr != 0) && ((nPos + dCorr <= 0) || (nPos + dCorr >= 8))))? 4: nPos + dCorr);
 
 
-			// Sensitivity scales only dCorr - dCorr / a, which is zero for one-pixel moves; dx = 3
-			// at sensitivity 1 adds about 2.68.
-			double e = dValue + dCorr + (dCorr - (dCorr / a))*dSensitivity;
+			// Sensitivity scales only dCorr - dCorr / dMagnitude, which is zero for one-pixel moves;
+			// dx = 3 at sensitivity 1 adds about 2.68.
+			double dNewValue = dValue + dCorr + (dCorr - (dCorr / dMagnitude))*dSensitivity;
 		
 			if (bLoop)
 			{
 				// With looping, an overshoot is shifted by whole range widths back into the range,
-				// e.g. Min 0, Max 1 and e = 1.2 or 3.2 gives 0.2.
-				if (e > dMax) 
-					dValue = e - (dMax - dMin) * Math.Ceiling((e - dMax) / (dMax - dMin));
-				else if (e < dMin)
-					dValue = e + (dMax - dMin) * Math.Ceiling((dMin - e) / (dMax - dMin));
+				// e.g. Min 0, Max 1 and dNewValue = 1.2 or 3.2 gives 0.2.
+				if (dNewValue > dMax) 
+					dValue = dNewValue - (dMax - dMin) * Math.Ceiling((dNewValue - dMax) / (dMax - dMin));
+				else if (dNewValue < dMin)
+					dValue = dNewValue + (dMax - dMin) * Math.Ceiling((dMin - dNewValue) / (dMax - dMin));
 				else
-					dValue = e;
+					dValue = dNewValue;
 			}
 			else
-				dValue = Math.Max(Math.Min(e, dMax), dMin);
+				dValue = Math.Max(Math.Min(dNewValue, dMax), dMin);
 		}
 
 		// Permet au WheelCrtl de dessiner correctement ses grilles
