@@ -250,7 +250,7 @@ namespace WheelCtrl
 			}
 		}
 
-		// Gère les déplacements du picCW
+		// Gère les déplacements du WheelCtrl
 		private void DragWheel(int dx) 
 		{
 			double dMagnitude;
@@ -284,7 +284,7 @@ namespace WheelCtrl
 				dValue = Math.Max(Math.Min(dNewValue, dMax), dMin);
 		}
 
-		// Permet au WheelCrtl de dessiner correctement ses grilles
+		// Permet au WheelCtrl de dessiner correctement ses grilles
 		private void RotateComponent() 
 		{
 			// Loads an embedded resource scoped to this type's namespace, disposing the image it
